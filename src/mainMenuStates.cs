@@ -1,0 +1,18 @@
+/*
+ * Names the states a main menu can be in.
+ */
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+[System.Serializable]
+public enum mainMenuStates
+{
+	menu,
+	options,
+	diceSelect,
+	quit,
+	colorLite,
+	colour,
+	splashPG,
+}

@@ -1,0 +1,48 @@
+/*
+ * Places four copies of wall around the view. Start turns the midpoints of the right, left, top
+ * and bottom viewport edges, taken at depth height, into world points and instantiates a wall at
+ * each. Side walls keep no rotation, while top and bottom walls turn 90 degrees about y.
+ */
+using UnityEngine;
+
+[System.Serializable]
+public class wallspawner : MonoBehaviour
+{
+	public Transform wall;
+	/// <summary>
+	/// Distance in world units from the main camera at which the edge points are taken; it defaults
+	/// to 27.
+	/// </summary>
+	public int height;
+	public wallspawner ()
+	{
+		this.height = 27;
+	}
+	public virtual void  Start ()
+	{
+		Vector3 CameraRight = Camera.main.ViewportToWorldPoint (new Vector3 ((float)1, (float)0.5, (float)this.height));
+		Vector3 CameraLeft = Camera.main.ViewportToWorldPoint (new Vector3 ((float)0, (float)0.5, (float)this.height));
+		Vector3 CameraUp = Camera.main.ViewportToWorldPoint (new Vector3 ((float)0.5, (float)1, (float)this.height));
+		Vector3 CameraDown = Camera.main.ViewportToWorldPoint (new Vector3 ((float)0.5, (float)0, (float)this.height));
+		Quaternion rot = Quaternion.Euler ((float)0, (float)0, (float)0);
+		Quaternion rotSideways = Quaternion.Euler ((float)0, (float)90, (float)0);
+		int wallIndex = 0;
+		while (wallIndex < 4) {
+			int side = wallIndex;
+			if (side == 0) {
+				Object.Instantiate (this.wall, CameraRight, rot);
+			} else if (side == 1) {
+				Object.Instantiate (this.wall, CameraLeft, rot);
+			} else if (side == 2) {
+				Object.Instantiate (this.wall, CameraUp, rotSideways);
+			} else if (side == 3) {
+				Object.Instantiate (this.wall, CameraDown, rotSideways);
+			}
+			wallIndex++;
+		}
+	}
+	public virtual void  Main ()
+	{
+	}
+
+}
