@@ -80,7 +80,7 @@ public class Game
 				s.Append (c == '\n' ? "\\n" : c > 126 ? $"\\u{(int)c:X4}" : c.ToString ());
 			s.Append ('"');
 		} else
-			s.Append (e.image ? e.image.name : "[" + e.style + "]");
+			s.Append (e.image ? e.image.name : string.IsNullOrEmpty (e.style) ? "" : "[" + e.style + "]");
 		if (e.color.r != 1 || e.color.g != 1 || e.color.b != 1 || e.color.a != 1)
 			s.Append (" colour " + e.color);
 		return s.ToString ();
