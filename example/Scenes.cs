@@ -71,6 +71,8 @@ public static class Scenes
 		cam.AddComponent<control> ().isLite = true;
 		var roller = cam.AddComponent<rollerMenu> ();
 		Art (roller);
+		// The camera starts on the overview.
+		roller.diceIndex = -1;
 		roller.colourChange = new GameObject ("colour");
 		Colours (roller.colourChange.AddComponent<ChangeColour_Beh> ());
 

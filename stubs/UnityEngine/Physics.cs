@@ -1,8 +1,9 @@
 /*
  * Stand-in for the engine's physics: Rigidbody, Collider, BoxCollider, MeshCollider, Collision
  * and Physics. Bodies fall under gravity, slow with drag, turn by their angular speed, and are
- * pushed out of static boxes (floor, walls) with a bounce and friction; bodies do not collide with
- * each other. A slow body that touches a box sleeps with both velocities exactly zero.
+ * pushed out of static boxes (floor, walls) with a bounce and a friction that makes a sliding body
+ * roll; bodies do not collide with each other. A slow body that touches a box sleeps with both
+ * velocities exactly zero.
  */
 using System;
 using System.Collections.Generic;
@@ -136,9 +137,10 @@ namespace UnityEngine
 			own.transform.position += normal * depth[axis];
 			float into = v.x * normal.x + v.y * normal.y + v.z * normal.z;
 			if (into < 0) {
-				Vector3 tangent = v - normal * into;
-				v = tangent * Math.Max (0, 1 - friction * dt) - normal * (-into > restSpeed ? into * bounce : 0);
-				w *= Math.Max (0, 1 - friction * dt);
+				// Friction at the contact point takes sliding speed and turns it into rolling.
+				Vector3 tangent = v - normal * into, lost = tangent * Math.Min (1, friction * dt);
+				v = tangent - lost - normal * (-into > restSpeed ? into * bounce : 0);
+				w = w * Math.Max (0, 1 - friction * dt) + new Vector3 (normal.y * lost.z - normal.z * lost.y, normal.z * lost.x - normal.x * lost.z, normal.x * lost.y - normal.y * lost.x) * 3;
 			}
 			return true;
 		}
