@@ -8,7 +8,6 @@ using UnityEngine;
 
 public enum UnibillState
 {
-	Ready,
 	StoreUnavailable,
 }
 

@@ -126,8 +126,6 @@ namespace UnityEngine
 	public enum RuntimePlatform
 	{
 		LinuxPlayer,
-		WindowsPlayer,
-		OSXPlayer,
 		IPhonePlayer,
 		Android,
 	}
@@ -173,7 +171,6 @@ namespace UnityEngine
 		Moved,
 		Stationary,
 		Ended,
-		Canceled,
 	}
 
 	public struct Touch

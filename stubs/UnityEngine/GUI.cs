@@ -14,15 +14,12 @@ namespace UnityEngine
 		UpperLeft,
 		UpperCenter,
 		UpperRight,
-		MiddleLeft,
 		MiddleCenter,
-		MiddleRight,
 	}
 
 	public enum EventType
 	{
 		Repaint,
-		Layout,
 	}
 
 	public class Event
