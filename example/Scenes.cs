@@ -168,15 +168,19 @@ public static class Scenes
 	{
 		foreach (FieldInfo f in script.GetType ().GetFields ())
 			if (f.GetValue (script) == null && new[] { typeof(Texture), typeof(Texture2D), typeof(Font), typeof(AudioClip), typeof(GUISkin) }.Contains (f.FieldType))
-				f.SetValue (script, typeof(Scenes).GetMethod ("Asset", BindingFlags.NonPublic | BindingFlags.Static).MakeGenericMethod (f.FieldType == typeof(Texture) ? typeof(Texture2D) : f.FieldType).Invoke (null, new object[] { f.Name }));
+				f.SetValue (script, Asset (f.FieldType == typeof(Texture) ? typeof(Texture2D) : f.FieldType, f.Name));
 	}
 
-	static T Asset<T> (string name) where T : Object, new()
+	static Object Asset (Type type, string name)
 	{
-		if (!assets.TryGetValue (name, out Object made))
-			assets[name] = made = new T { name = name };
-		return (T)made;
+		if (!assets.TryGetValue (name, out Object made)) {
+			assets[name] = made = (Object)Activator.CreateInstance (type);
+			made.name = name;
+		}
+		return made;
 	}
 
-	static T[] Many<T> (string name, int count) where T : Object, new() => Enumerable.Range (0, count).Select (i => Asset<T> (name + i)).ToArray ();
+	static T Asset<T> (string name) where T : Object => (T)Asset (typeof(T), name);
+
+	static T[] Many<T> (string name, int count) where T : Object => Enumerable.Range (0, count).Select (i => Asset<T> (name + i)).ToArray ();
 }

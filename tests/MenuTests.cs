@@ -11,9 +11,11 @@ public class MenuTests
 {
 	const string Marker = "LittleGirlsPlousers,0,0,0,0,0,0";
 
-	static Play Full (params string[] presets)
+	static Play Full (params string[] presets) => Full (false, presets);
+
+	internal static Play Full (bool touch, params string[] presets)
 	{
-		var p = new Play ();
+		var p = new Play (touch);
 		Play.Find<control> ("GameController").isLite = false;
 		p.Do ("wait 0.1");
 		for (int i = 0; i < presets.Length; i++)

@@ -159,11 +159,7 @@ public class RollTests
 	[Fact]
 	public void TouchEndingEndsThePresetBarDrag ()
 	{
-		using var p = new Play (touch: true);
-		Play.Find<control> ("GameController").isLite = false;
-		p.Do ("wait 0.1");
-		for (int i = 0; i < 8; i++)
-			PlayerPrefs.SetString ("save_" + i, "p" + i + ",1,0,0,0,0,0");
+		using var p = MenuTests.Full (true, Enumerable.Range (0, 8).Select (i => "p" + i + ",1,0,0,0,0,0").ToArray ());
 		p.Do ("click 350 330", "wait 2", "drag 430 200 430 790", "wait 0.1");
 		Assert.Equal (-270f, Play.Find<menu> ("GameController").slider);
 		Assert.False (Play.Field<bool> (Play.Find<menu> ("GameController"), "isSliding"));

@@ -39,10 +39,7 @@ namespace UnityEngine
 		/// <summary>Empties the scene and builds level n, as a new run of the player.</summary>
 		public static void Boot (int level)
 		{
-			scene.Clear ();
-			coroutines.Clear ();
 			later.Clear ();
-			Physics.contacts.Clear ();
 			PlayerPrefs.Load ();
 			Time.time = 0;
 			Pointer = new Vector2 (Width / 2, Height / 2);
