@@ -32,7 +32,7 @@ public static class Scenes
 
 		// Tagged so that tests can find it, as a scene's manager object often is.
 		var holder = new GameObject ("menu") { tag = "GameController" };
-		holder.AddComponent<control> ().isLite = true;
+		holder.AddComponent<control> ();
 		Colours (holder.AddComponent<ChangeColour_Beh> ());
 		holder.AddComponent<AudioSource> ();
 		var m = holder.AddComponent<menu> ();
@@ -68,11 +68,12 @@ public static class Scenes
 		cam.transform.position = new Vector3 (0, 30, 0);
 		cam.transform.rotation = Quaternion.Euler (90, 0, 0);
 		cam.AddComponent<AudioSource> ();
-		cam.AddComponent<control> ().isLite = true;
+		cam.AddComponent<control> ();
 		var roller = cam.AddComponent<rollerMenu> ();
 		Art (roller);
-		// The camera starts on the overview.
+		// The camera starts on the overview; the dimming behind the results grows from overFade.
 		roller.diceIndex = -1;
+		roller.overFade = 0.1f;
 		roller.colourChange = new GameObject ("colour");
 		Colours (roller.colourChange.AddComponent<ChangeColour_Beh> ());
 

@@ -121,13 +121,12 @@ public class DiceRoller : MonoBehaviour {
 			rigidbody.AddRelativeTorque(new Vector3((curMousePos.x-preMousePos.x)*Random.Range(-10,50)*Time.time,Random.Range(-50,50)*Time.time,(curMousePos.z-preMousePos.z)*Random.Range(-10,50)*Time.time));
 			}
 			
-			// The newest delta is written before the shift, so slots 0 and 1 both hold it and it
-			// counts twice in the average.
-			diePos[0]= (curMousePos-preMousePos);
-			
+			// The older deltas shift up one slot first, then the newest goes into slot 0, so the
+			// five slots hold the last five moves.
 			for (int i = 4; i >= 1; i--) {
 				diePos [i] = diePos [i - 1];
 			}
+			diePos[0]= (curMousePos-preMousePos);
 			
 			
 		}

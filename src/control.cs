@@ -83,9 +83,9 @@ public class control : MonoBehaviour {
 
 	// Update is called once per frame
 	public virtual void Update () {
-		// Copies the Inspector flag every frame, so from the first Update on it replaces the value
-		// that CheckPurchasedFull set in Start.
-		isLiteVer = isLite;
+		// Shows the purchase check's result in the Inspector flag; the check alone decides lite
+		// or full.
+		isLite = isLiteVer;
 
 	}
 	

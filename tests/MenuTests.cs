@@ -1,7 +1,7 @@
 /*
  * The menu's other screens: M4 presets saved, M5 presets list, M7 scatter, M8 options, and the
- * public calls C1 (colours), C2 (settings) and C3 (the wheel's dice). Jobs marked full turn
- * control's isLite off, from the tests alone.
+ * public calls C1 (colours), C2 (settings) and C3 (the wheel's dice). Jobs marked full start
+ * with the billing stand-in made paid, from the tests alone.
  */
 using System.Linq;
 using UnityEngine;
@@ -16,7 +16,7 @@ public class MenuTests
 	internal static Play Full (bool touch, params string[] presets)
 	{
 		var p = new Play (touch);
-		Play.Find<control> ("GameController").isLite = false;
+		Play.Paid (1);
 		p.Do ("wait 0.1");
 		for (int i = 0; i < presets.Length; i++)
 			PlayerPrefs.SetString ("save_" + i, presets[i]);

@@ -5,6 +5,7 @@
  */
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -57,6 +58,11 @@ public sealed class Play : IDisposable
 
 	/// <summary>The component of type T on the first object with the tag.</summary>
 	public static T Find<T> (string tag) where T : Component => (T)GameObject.FindGameObjectsWithTag (tag)[0].GetComponent (typeof(T));
+
+	/// <summary>Makes the billing stand-in report the full version bought that many times, through its private state.</summary>
+	public static void Paid (int count) => ((Dictionary<string, int>)typeof(Unibiller).GetField ("purchases", BindingFlags.NonPublic | BindingFlags.Static).GetValue (null))[Item] = count;
+
+	public const string Item = "com.CyteZo.aDiceRollerInMyPocket.unlockFull";
 
 	public static T Field<T> (object o, string name) => (T)o.GetType ().GetField (name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue (o);
 

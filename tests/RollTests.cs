@@ -60,18 +60,26 @@ public class RollTests
 	public void ThrowCarriesTheDiceSpinningThenTheyHitAWallRestAndReadTheTopFace ()
 	{
 		using var p = ToRoll (new Play (), 1, 1, 3);
+		// Moves of different sizes: the throw is the mean of the last five, times 10, within the jitter.
 		Engine.PointerHeld = true;
-		for (int x = 240; x <= 340; x += 20) {
+		foreach (int x in new[] { 240, 250, 270, 300, 340, 390 }) {
 			Engine.Pointer = new Vector2 (x, 400);
 			Engine.Frame ();
 		}
-		Vector3 under = Camera.main.ScreenToWorldPoint (new Vector3 (340, 400, 27));
-		Assert.All (Dice, d => Assert.True ((d.transform.position - under - Roller (d).dieOffset).magnitude < 0.01f));
+		Vector3 at (int x) => Camera.main.ScreenToWorldPoint (new Vector3 (x, 400, 27));
+		Assert.All (Dice, d => Assert.True ((d.transform.position - at (390) - Roller (d).dieOffset).magnitude < 0.01f));
 		Assert.Contains (Dice, d => d.rigidbody.angularVelocity.magnitude > 0);
 		Assert.DoesNotContain (Dice, d => d.rigidbody.useGravity);
 		Engine.Pointer = new Vector2 (475, 400);
 		Engine.Frame ();
-		Assert.All (Dice, d => Assert.True (d.rigidbody.useGravity));
+		Vector3 thrown = (at (475) - at (250)) / 5 * 10;
+		foreach (GameObject d in Dice) {
+			Vector3 v = d.rigidbody.velocity;
+			Assert.True (d.rigidbody.useGravity);
+			Assert.InRange (v.x, thrown.x - 1, thrown.x + 1);
+			Assert.InRange (v.z, thrown.z - 1, thrown.z + 1);
+			Assert.InRange (v.y, -1, 0);
+		}
 		Engine.PointerHeld = false;
 		string log = p.Do ("wait 8");
 		Assert.Contains ("sound sound", log);
@@ -92,6 +100,9 @@ public class RollTests
 		Assert.Contains ("Box 40 5 400 180 \"Results:\\n6, 3, 3\\n\\n\\nTotal: 12\"", screen);
 		Assert.Contains ("Box 390 135 50 50 \"\\uF106 \"", screen);
 		p.Do ("click 415 160", "wait 2");
+		// The black layer behind the results has darkened the scene to about half.
+		Assert.InRange (Roll.overFade, 0.5f, 0.52f);
+		Assert.Contains ("DrawTexture 0 0 480 800 BlackPixel colour 0 0 0 0.5", p.Screen ()[0]);
 		Assert.Contains ("Box 40 -139 400 180 \"Results:\\n6, 3, 3\\n\\n\\nTotal: 12\"", screen = p.Screen ());
 		Assert.Contains ("Box 390 -9 50 50 \"\\uF107 \"", screen);
 	}

@@ -1,18 +1,15 @@
 /*
  * The store: M9 buying the full version, M10 restoring, and C2's purchase rule with its
- * callbacks. Only these tests make the billing stand-in paid, through its private state.
+ * callbacks. The billing stand-in is made paid by Play.Paid, from the tests alone.
  */
 using System;
-using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
 
 public class StoreTests
 {
-	const string Item = "com.CyteZo.aDiceRollerInMyPocket.unlockFull";
-
-	static void Paid (int count) => ((Dictionary<string, int>)typeof(Unibiller).GetField ("purchases", BindingFlags.NonPublic | BindingFlags.Static).GetValue (null))[Item] = count;
+	const string Item = Play.Item;
 
 	static void Raise (string callback) => ((Delegate)typeof(Unibiller).GetField (callback, BindingFlags.NonPublic | BindingFlags.Static).GetValue (null)).DynamicInvoke (Unibiller.GetPurchasableItemById (Item));
 
@@ -69,7 +66,7 @@ public class StoreTests
 		p.Do ("wait 0.1");
 		var settings = Play.Find<control> ("GameController");
 		foreach (var (count, lite) in new[] { (0, true), (1, false), (2, true) }) {
-			Paid (count);
+			Play.Paid (count);
 			settings.CheckPurchasedFull ();
 			Assert.Equal (lite, control.isLiteVer);
 			control.isLiteVer = !lite;
@@ -86,12 +83,27 @@ public class StoreTests
 	{
 		using var p = new Play ();
 		p.Do ("click 130 707", "wait 2.5", "click 235 470", "wait 1", "click 385 455");
-		Paid (1);
+		Play.Paid (1);
 		Raise ("onPurchaseComplete");
 		Assert.False (control.isLiteVer);
 		Assert.Equal (0, Menu.selectMenuState);
 		p.Do ("wait 2");
 		Assert.Equal (mainMenuStates.menu, Menu.curState);
+		OpensThePresetList (p);
+
+		// The store keeps the purchase for the next launch.
+		using var later = new Play (prefs: p.Prefs);
+		Play.Paid (1);
+		Assert.Contains ("is light version: False", later.Do ("wait 0.1"));
+		OpensThePresetList (later);
+	}
+
+	static void OpensThePresetList (Play p)
+	{
+		p.Do ("click 350 330", "wait 2");
+		Assert.False (control.isLiteVer);
+		Assert.False (Menu.isScrollMenu[2]);
+		Assert.Equal ((mainMenuStates.diceSelect, diceRollTypes.selectPrefab), (Menu.curState, control.roleType));
 	}
 
 	[Fact]
