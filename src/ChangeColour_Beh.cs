@@ -73,28 +73,31 @@ public class ChangeColour_Beh : MonoBehaviour {
 	
 	public virtual void ChangeDiceColour (int baseMaterial, int DetailMaterial, int numberMaterial ){
 		for (var i= 0; i< diceInScene.Length;i++) {
-			diceInScene[i].renderer.materials[0] = baseMat[baseMaterial];
-			diceInScene[i].renderer.materials[1] = detailMat[DetailMaterial];
+			// materials hands out a copy, so the slots are set on it and it is assigned back.
+			var materials = diceInScene[i].renderer.materials;
+			materials[0] = baseMat[baseMaterial];
+			materials[1] = detailMat[DetailMaterial];
 			// The die type comes from the name of the mesh's parent object; for example, a mesh
 			// under "d6_scatter" uses numberMat_d6Scat. A parent name that matches no case leaves
 			// slot 2 unchanged.
 			var dice = diceInScene[i].transform.parent.name;
 			if (dice =="d4") {
-			diceInScene[i].renderer.materials[2] = numberMat_d4[numberMaterial];}
+			materials[2] = numberMat_d4[numberMaterial];}
 			else if(dice =="d6")
-			{ diceInScene[i].renderer.materials[2] = numberMat_d6[numberMaterial];}
+			{ materials[2] = numberMat_d6[numberMaterial];}
 			else if (dice =="d8")
-			{diceInScene[i].renderer.materials[2] = numberMat_d8[numberMaterial];}
+			{materials[2] = numberMat_d8[numberMaterial];}
 			else if(dice =="d10")
-			{ diceInScene[i].renderer.materials[2] = numberMat_d10[numberMaterial];}
+			{ materials[2] = numberMat_d10[numberMaterial];}
 			else if (dice == "d12")
-			{diceInScene[i].renderer.materials[2] = numberMat_d12[numberMaterial];}
+			{materials[2] = numberMat_d12[numberMaterial];}
 			else if (dice =="d20")
-			{diceInScene[i].renderer.materials[2] = numberMat_d20[numberMaterial];}
+			{materials[2] = numberMat_d20[numberMaterial];}
 			else if (dice =="d100")
-			{diceInScene[i].renderer.materials[2] = numberMat_d100[numberMaterial];}
-			else if (dice =="d6_scatter"){ diceInScene[i].renderer.materials[2] = numberMat_d6Scat[numberMaterial];}
-			else if (dice =="d6_artilary"){ diceInScene[i].renderer.materials[2] = numberMat_d6Art[numberMaterial];}
+			{materials[2] = numberMat_d100[numberMaterial];}
+			else if (dice =="d6_scatter"){ materials[2] = numberMat_d6Scat[numberMaterial];}
+			else if (dice =="d6_artilary"){ materials[2] = numberMat_d6Art[numberMaterial];}
+			diceInScene[i].renderer.materials = materials;
 
 		}
 	}

@@ -148,6 +148,8 @@ public class menu : MonoBehaviour
 		if (Input.GetKeyDown(KeyCode.K))
 		{
 			PlayerPrefs.DeleteAll();
+			// The slots get the empty-slot marker back, or every one of them would count as used.
+			CreateAllSaves();
 			Debug.Log("delete");
 		}
 		if (curState == mainMenuStates.options)
@@ -1656,20 +1658,20 @@ public class menu : MonoBehaviour
 		for (int i = 0; i < saves; i++)
 		{
 			saveArr = PlayerPrefs.GetString("save_" + i).Split(","[0]);
-			nameArr[i] = saveArr[0];
+			nameArr[i] = string.Join(",", saveArr, 0, saveArr.Length - 6);
 		}
 	}
 
 	/// <summary>
-	/// Field 0 is the name, so the six dice counts are read from fields 1 to 6 into diceAmount in
-	/// D4..D20 order.
+	/// The name may hold commas, so the six dice counts are read from the last six fields into
+	/// diceAmount in D4..D20 order.
 	/// </summary>
 	public virtual void RecallSave(int i)
 	{
 		saveArr = new string[7];
 		saveArr = PlayerPrefs.GetString("save_" + i).Split(","[0]);
 		for (int j = 0; j < 6; j++)
-			diceAmount[j] = UnityBuiltins.parseInt(saveArr[j + 1]);
+			diceAmount[j] = UnityBuiltins.parseInt(saveArr[saveArr.Length - 6 + j]);
 	}
 
 	/// <summary>

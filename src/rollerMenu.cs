@@ -230,7 +230,7 @@
 			// Panels and buttons appear only after all dice rest and the user has released once;
 			// the three modes differ only in the % sign after the total.
 			if (this.allSleep && this.notouch) {
-				GUI.color = Color.white;
+				GUI.color = new Color ((float)1, (float)1, (float)1, this.fadeButtonFloat);
 				this.ScrollDownFunct (0);
 				if (control.roleType == diceRollTypes.percent) {
 					GUI.skin = this.awesomeSkin;

@@ -64,18 +64,18 @@ public class MenuTests
 	[Fact]
 	public void PresetsAreSelectedDeletedAfterAskingAndRolled ()
 	{
-		using var p = Full ("one,1,0,0,0,0,0", "two,0,2,0,0,0,0", "three,0,0,3,0,0,1");
+		using var p = Full ("one,1,0,0,0,0,0", "two,0,2,0,0,0,0", "three, d8,0,0,3,0,0,1");
 		p.Do ("click 350 330", "wait 2");
 		string[] screen = p.Screen ();
 		Assert.Contains ("Button 40 140 360 70 \"one\"", screen);
-		Assert.Contains ("Button 40 320 360 70 \"three\"", screen);
+		Assert.Contains ("Button 40 320 360 70 \"three, d8\"", screen);
 		p.Do ("click 220 265", "wait 0.3");
 		Assert.Contains ("Label 40 230 360 70 \"two\"", p.Screen ());
 		p.Do ("click 240 720", "wait 1", "click 95 455", "wait 1");
 		Assert.Equal ("two,0,2,0,0,0,0", PlayerPrefs.GetString ("save_1"));
 		p.Do ("click 240 720", "wait 1", "click 385 455", "wait 1");
 		// The later presets move up and the last used slot is freed.
-		Assert.Equal ("three,0,0,3,0,0,1", PlayerPrefs.GetString ("save_1"));
+		Assert.Equal ("three, d8,0,0,3,0,0,1", PlayerPrefs.GetString ("save_1"));
 		Assert.Equal (Marker, PlayerPrefs.GetString ("save_2"));
 		Assert.DoesNotContain (p.Screen (), l => l.Contains ("\"two\""));
 		p.Do ("click 220 265", "click 385 720");

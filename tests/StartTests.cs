@@ -93,7 +93,9 @@ public class StartTests
 	{
 		using var p = new Play ();
 		Assert.Contains ("delete", p.Do ("wait 0.1", "key K"));
-		Assert.Equal ("", File.ReadAllText (p.Prefs).Trim ());
+		string[] slots = File.ReadAllLines (p.Prefs);
+		Assert.Equal (100, slots.Length);
+		Assert.All (slots, l => Assert.EndsWith ("LittleGirlsPlousers,0,0,0,0,0,0", l));
 		using var next = new Play (prefs: p.Prefs);
 		Assert.Contains ("CreateAllSaves", next.Do ("wait 0.1"));
 	}

@@ -40,8 +40,10 @@ namespace UnityEngine
 
 	public class Renderer : Component
 	{
-		/// <summary>The renderer's own slots: writing an entry changes what it draws with.</summary>
-		public Material[] materials = new Material[0];
+		Material[] slots = new Material[0];
+
+		/// <summary>A read hands out a copy of the slots; only assigning an array changes what it draws with.</summary>
+		public Material[] materials { get => (Material[])slots.Clone (); set => slots = value; }
 	}
 
 	/// <summary>A perspective camera looking along its own z axis.</summary>
