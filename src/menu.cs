@@ -115,7 +115,7 @@ public class menu : MonoBehaviour
 			CreateAllSaves();
 		// Layout scale: every size is authored for an 800-pixel-tall screen. Example: with a
 		// height of 1600, SS = 2 and a 200 box becomes 400 pixels.
-		SS = (float)Screen.height / 800f;
+		SS = Screen.height / 800f;
 		// Purchase results arrive through these callbacks, not as return values from
 		// initiatePurchase.
 		Unibiller.onBillerReady += onBillerReady;
@@ -129,7 +129,7 @@ public class menu : MonoBehaviour
 	{
 		// A square the height of the screen, centred horizontally, so the background keeps its
 		// aspect on any width.
-		GUI.DrawTexture(new Rect((float)(Screen.width / 2 - Screen.height / 2), 0, Screen.height, Screen.height), background);
+		GUI.DrawTexture(new Rect(Screen.width / 2 - Screen.height / 2, 0, Screen.height, Screen.height), background);
 		GUI.skin = awesomeSkin;
 		mainMenuStates num = curState;
 		if (num == mainMenuStates.menu)
@@ -140,7 +140,7 @@ public class menu : MonoBehaviour
 			DiceSelectionMenu();
 		// Drawn after every menu, so this background acts as the fade curtain with alpha fade.
 		GUI.color = new Color(1, 1, 1, fade);
-		GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), background);
+		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), background);
 	}
 
 	public virtual void Update()
@@ -169,11 +169,11 @@ public class menu : MonoBehaviour
 			// branch below from 0 up to 360. This stops it spinning the long way round.
 			if (curSelection <= 2 && !(diceWheel.transform.eulerAngles.z <= 270))
 			{
-				float num = diceWheel.transform.eulerAngles.z - (diceWheel.transform.eulerAngles.z - 360 + actualRot) / 2 * (float)rotSpd * Time.deltaTime;
+				float num = diceWheel.transform.eulerAngles.z - (diceWheel.transform.eulerAngles.z - 360 + actualRot) / 2 * rotSpd * Time.deltaTime;
 				Vector3 eulerAngles = diceWheel.transform.eulerAngles;
 				eulerAngles.z = num;
 				diceWheel.transform.eulerAngles = eulerAngles;
-				if (!(diceWheel.transform.eulerAngles.z < (float)360))
+				if (!(diceWheel.transform.eulerAngles.z < 360))
 				{
 					int num2 = 0;
 					Vector3 eulerAngles2 = diceWheel.transform.eulerAngles;
@@ -181,13 +181,13 @@ public class menu : MonoBehaviour
 					diceWheel.transform.eulerAngles = eulerAngles2;
 				}
 			}
-			else if (curSelection >= 4 && !(diceWheel.transform.eulerAngles.z > (float)90))
+			else if (curSelection >= 4 && !(diceWheel.transform.eulerAngles.z > 90))
 			{
-				float num3 = diceWheel.transform.eulerAngles.z - (diceWheel.transform.eulerAngles.z - (actualRot - 360)) / 2 * (float)rotSpd * Time.deltaTime;
+				float num3 = diceWheel.transform.eulerAngles.z - (diceWheel.transform.eulerAngles.z - (actualRot - 360)) / 2 * rotSpd * Time.deltaTime;
 				Vector3 eulerAngles3 = diceWheel.transform.eulerAngles;
 				eulerAngles3.z = num3;
 				diceWheel.transform.eulerAngles = eulerAngles3;
-				if (!(diceWheel.transform.eulerAngles.z > (float)0))
+				if (!(diceWheel.transform.eulerAngles.z > 0))
 				{
 					int num4 = 360;
 					Vector3 eulerAngles4 = diceWheel.transform.eulerAngles;
@@ -197,7 +197,7 @@ public class menu : MonoBehaviour
 			}
 			else
 			{
-				diceWheelLerp = (diceWheel.transform.eulerAngles.z - actualRot) / 2 * (float)rotSpd * Time.deltaTime;
+				diceWheelLerp = (diceWheel.transform.eulerAngles.z - actualRot) / 2 * rotSpd * Time.deltaTime;
 				// Within 0.05 degrees of a step the wheel snaps to the target and canSwitch allows
 				// the next arrow press. Until then, arrow presses are ignored.
 				if (!(diceWheelLerp >= 0.05f) && !(diceWheelLerp <= -0.05f))
@@ -242,10 +242,10 @@ public class menu : MonoBehaviour
 						print(0);
 						// Only a press inside the thin strip right of the list starts a bar drag.
 						// Any other press falls through to drag-to-scroll.
-						if (!(Input.mousePosition.x >= (float)Screen.width / 2 + 210 * SS) && !(Input.mousePosition.y >= (float)Screen.height - 140 * SS))
+						if (!(Input.mousePosition.x >= (float)Screen.width / 2 + 210 * SS) && !(Input.mousePosition.y >= Screen.height - 140 * SS))
 						{
 							print(1);
-							if (!(Input.mousePosition.x <= (float)Screen.width / 2 + 170 * SS) && !(Input.mousePosition.y <= (float)Screen.height - 500 * SS))
+							if (!(Input.mousePosition.x <= (float)Screen.width / 2 + 170 * SS) && !(Input.mousePosition.y <= Screen.height - 500 * SS))
 							{
 								print(2);
 								isSliding = true;
@@ -513,7 +513,7 @@ public class menu : MonoBehaviour
 		if (scrollVar[0] != 0)
 		{
 			GUI.color = new Color(1, 1, 1, scrollVar[0] * 0.7f);
-			GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), BlackPixel);
+			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), BlackPixel);
 			GUI.color = new Color(1, 1, 1, 1);
 			GUI.Box(new Rect(Screen.width / 2 - 210 * SS, Screen.height / 2 - 380 * SS - (810 * SS - 810 * SS * scrollVar[0]), 420 * SS, 610 * SS), "\uF014 ", "whiteBtn");
 			GUI.skin.GetStyle("infoText").fontSize = (int)(18 * SS);
@@ -599,7 +599,7 @@ public class menu : MonoBehaviour
 		if (scrollVar[2] != 0)
 		{
 			GUI.color = new Color(1, 1, 1, scrollVar[2] * 0.7f);
-			GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), BlackPixel);
+			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), BlackPixel);
 			GUI.color = new Color(1, 1, 1, 1);
 			GUI.Box(new Rect(Screen.width / 2 - 210 * SS, Screen.height / 2 - 380 * SS - (810 * SS - 810 * SS * scrollVar[2]), 420 * SS, 610 * SS), "\uF014 ", "whiteBtn");
 			GUI.skin.GetStyle("infoText").fontSize = (int)(30 * SS);
@@ -895,7 +895,7 @@ public class menu : MonoBehaviour
 		{
 			GUI.skin = awesomeSkin;
 			GUI.color = new Color(1, 1, 1, scrollVar[5]);
-			GUI.Box(new Rect(-10, (float)-10, (float)(Screen.width + 20), (float)(Screen.height + 20)), string.Empty, "whiteBtn");
+			GUI.Box(new Rect(-10, -10, Screen.width + 20, Screen.height + 20), string.Empty, "whiteBtn");
 			GUI.color = new Color(1, 1, 1, 1);
 			GUI.skin.GetStyle("infoText").fontSize = (int)(60 * SS);
 			GUI.skin.GetStyle("infoText").alignment = TextAnchor.UpperCenter;
@@ -1062,7 +1062,7 @@ public class menu : MonoBehaviour
 		if (scrollVar[0] != 0)
 		{
 			GUI.color = new Color(1, 1, 1, scrollVar[0] * 0.7f);
-			GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), BlackPixel);
+			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), BlackPixel);
 			GUI.color = new Color(1, 1, 1, 1);
 			GUI.Label(new Rect(Screen.width / 2 - 210 * SS, Screen.height / 2 - 140 * SS - (550 * SS - 550 * SS * scrollVar[0]), 420 * SS, 100 * SS), string.Empty, "whiteBtn");
 			GUI.skin.textArea.fontSize = (int)(50 * SS);
@@ -1194,11 +1194,11 @@ public class menu : MonoBehaviour
 			GUI.Box(new Rect(Screen.width / 2 + 170 * SS, 140 * SS - 360 * SS * -sliderPer, 30 * SS, 70 * SS), string.Empty, "grayBtn");
 		// The header and footer strips are drawn over the list so rows scrolled under them are
 		// hidden.
-		GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, 130 * SS), background);
+		GUI.DrawTexture(new Rect(0, 0, Screen.width, 130 * SS), background);
 		GUI.skin.box.fontSize = (int)(120 * SS);
 		GUI.Box(new Rect(Screen.width / 2 - 210 * SS, 10 * SS, 200 * SS, 200 * SS), "\uF07C ");
 		GUI.skin.button.fontSize = (int)(110 * SS);
-		GUI.DrawTexture(new Rect((float)0, Screen.height - 170 * SS, (float)Screen.width, 170 * SS), background);
+		GUI.DrawTexture(new Rect(0, Screen.height - 170 * SS, Screen.width, 170 * SS), background);
 		// Delete and roll only fade in once a preset is selected. -1 means no selection.
 		if (thisSave != -1)
 			fadeButtons = true;
@@ -1249,7 +1249,7 @@ public class menu : MonoBehaviour
 		if (scrollVar[0] != 0)
 		{
 			GUI.color = new Color(1, 1, 1, scrollVar[0] * 0.7f);
-			GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), BlackPixel);
+			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), BlackPixel);
 			GUI.color = new Color(1, 1, 1, 1);
 			GUI.skin.GetStyle("whiteIcon").fontSize = (int)(200 * SS);
 			GUI.Label(new Rect(Screen.width / 2 - 150 * SS, Screen.height / 2 - 300 * SS - (550 * SS - 550 * SS * scrollVar[0]), 300 * SS, 300 * SS), "\uF014 ", "whiteIcon");
@@ -1465,7 +1465,7 @@ public class menu : MonoBehaviour
 		if (scrollVar[1] != 0)
 		{
 			GUI.color = new Color(1, 1, 1, scrollVar[1] * 0.7f);
-			GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), BlackPixel);
+			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), BlackPixel);
 			GUI.color = new Color(1, 1, 1, 1);
 			GUI.skin.GetStyle("whiteText").fontSize = (int)(60 * SS);
 			GUI.Label(new Rect(Screen.width / 2 - 140 * SS, Screen.height / 2 - 200 * SS - (550 * SS - 550 * SS * scrollVar[1]), 280 * SS, 120 * SS), "Buy\nFull Version", "whiteText");
@@ -1504,7 +1504,7 @@ public class menu : MonoBehaviour
 			// drawing is not affected.
 			rotate += 60 * Time.deltaTime;
 			GUI.color = new Color(1, 1, 1, scrollVar[3]);
-			GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), background);
+			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), background);
 			GUI.skin.box.fontSize = (int)(150 * SS);
 			GUI.skin.box.alignment = TextAnchor.MiddleCenter;
 			GUIUtility.RotateAroundPivot(rotate, new Vector2(Screen.width / 2, Screen.height / 2 - 100 * SS));
@@ -1524,7 +1524,7 @@ public class menu : MonoBehaviour
 			// rotate is reset so the spinner starts upright next time.
 			rotate = 0;
 			GUI.color = new Color(1, 1, 1, scrollVar[4]);
-			GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), background);
+			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), background);
 			GUI.skin.GetStyle("infoText").fontSize = (int)(50 * SS);
 			GUI.skin.GetStyle("infoText").alignment = TextAnchor.UpperCenter;
 			GUI.Label(new Rect(Screen.width / 2 - 140 * SS, Screen.height / 2 - 200 * SS, 280 * SS, 120 * SS), "Purchase unavailable at this time\n\nPlease try later", "infoText");

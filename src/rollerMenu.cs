@@ -157,47 +157,47 @@
 			int fourCount = 0;
 			// Every die of every kind is created at (0,3,0) with no rotation.
 			while (fourCount < this.dfourAmount) {
-				Object.Instantiate (this.dfour, new Vector3 ((float)0, (float)3, (float)0), Quaternion.Euler ((float)0, (float)0, (float)0));
+				Object.Instantiate (this.dfour, new Vector3 (0, 3, 0), Quaternion.Euler (0, 0, 0));
 				fourCount++;
 			}
 			int sixCount = 0;
 			while (sixCount < this.dsixAmount) {
-				Object.Instantiate (this.dsix, new Vector3 ((float)0, (float)3, (float)0), Quaternion.Euler ((float)0, (float)0, (float)0));
+				Object.Instantiate (this.dsix, new Vector3 (0, 3, 0), Quaternion.Euler (0, 0, 0));
 				sixCount++;
 			}
 			int sixArtCount = 0;
 			while (sixArtCount < this.dsixArtAmount) {
-				Object.Instantiate (this.dsixArt, new Vector3 ((float)0, (float)3, (float)0), Quaternion.Euler ((float)0, (float)0, (float)0));
+				Object.Instantiate (this.dsixArt, new Vector3 (0, 3, 0), Quaternion.Euler (0, 0, 0));
 				sixArtCount++;
 			}
 			int sixScatCount = 0;
 			while (sixScatCount < this.dsixScatAmount) {
-				Object.Instantiate (this.dsixScat, new Vector3 ((float)0, (float)3, (float)0), Quaternion.Euler ((float)0, (float)0, (float)0));
+				Object.Instantiate (this.dsixScat, new Vector3 (0, 3, 0), Quaternion.Euler (0, 0, 0));
 				sixScatCount++;
 			}
 			int eightCount = 0;
 			while (eightCount < this.deightAmount) {
-				Object.Instantiate (this.deight, new Vector3 ((float)0, (float)3, (float)0), Quaternion.Euler ((float)0, (float)0, (float)0));
+				Object.Instantiate (this.deight, new Vector3 (0, 3, 0), Quaternion.Euler (0, 0, 0));
 				eightCount++;
 			}
 			int tenCount = 0;
 			while (tenCount < this.dtenAmount) {
-				Object.Instantiate (this.dten, new Vector3 ((float)0, (float)3, (float)0), Quaternion.Euler ((float)0, (float)0, (float)0));
+				Object.Instantiate (this.dten, new Vector3 (0, 3, 0), Quaternion.Euler (0, 0, 0));
 				tenCount++;
 			}
 			int hundCount = 0;
 			while (hundCount < this.dhundAmount) {
-				Object.Instantiate (this.dhund, new Vector3 ((float)0, (float)3, (float)0), Quaternion.Euler ((float)0, (float)0, (float)0));
+				Object.Instantiate (this.dhund, new Vector3 (0, 3, 0), Quaternion.Euler (0, 0, 0));
 				hundCount++;
 			}
 			int twelveCount = 0;
 			while (twelveCount < this.dtwelveAmount) {
-				Object.Instantiate (this.dtwelve, new Vector3 ((float)0, (float)3, (float)0), Quaternion.Euler ((float)0, (float)0, (float)0));
+				Object.Instantiate (this.dtwelve, new Vector3 (0, 3, 0), Quaternion.Euler (0, 0, 0));
 				twelveCount++;
 			}
 			int twentCount = 0;
 			while (twentCount < this.dtwentAmount) {
-				Object.Instantiate (this.dtwent, new Vector3 ((float)0, (float)3, (float)0), Quaternion.Euler ((float)0, (float)0, (float)0));
+				Object.Instantiate (this.dtwent, new Vector3 (0, 3, 0), Quaternion.Euler (0, 0, 0));
 				twentCount++;
 			}
 			// The list is rebuilt from the scene tag rather than from the Instantiate results, so
@@ -206,13 +206,13 @@
 			// The scatter die's face is never stored, so scatter mode keeps one slot fewer than
 			// there are dice.
 			if (control.roleType == diceRollTypes.scatter) {
-				this.faceValues = new int[(int)this.dice.Length - 1];
-				this.sortedFaceValues = new int[(int)this.dice.Length - 1];
-				this.checkedFaceValues = new bool[(int)this.dice.Length - 1];
+				this.faceValues = new int[this.dice.Length - 1];
+				this.sortedFaceValues = new int[this.dice.Length - 1];
+				this.checkedFaceValues = new bool[this.dice.Length - 1];
 			} else {
-				this.faceValues = new int[(int)this.dice.Length];
-				this.sortedFaceValues = new int[(int)this.dice.Length];
-				this.checkedFaceValues = new bool[(int)this.dice.Length];
+				this.faceValues = new int[this.dice.Length];
+				this.sortedFaceValues = new int[this.dice.Length];
+				this.checkedFaceValues = new bool[this.dice.Length];
 			}
 			// Starting with a fully white overlay and isFade false makes Update fade the scene in.
 			this.fade = 1f;
@@ -221,16 +221,16 @@
 		public virtual void  OnGUI ()
 		{
 			// The black dimming layer is drawn first, so every panel and button is drawn over it.
-			GUI.color = new Color ((float)0, (float)0, (float)0, this.overFade);
-			GUI.DrawTexture (new Rect ((float)0, (float)0, (float)Screen.width, (float)Screen.height), this.BlackPixel);
-			GUI.color = new Color ((float)1, (float)1, (float)1, (float)1);
-			this.guiStyle.fontSize = (int)((float)30 * this.SS);
+			GUI.color = new Color (0, 0, 0, this.overFade);
+			GUI.DrawTexture (new Rect (0, 0, Screen.width, Screen.height), this.BlackPixel);
+			GUI.color = new Color (1, 1, 1, 1);
+			this.guiStyle.fontSize = (int)(30 * this.SS);
 			this.FadeInFunct ();
-			GUI.color = new Color ((float)1, (float)1, (float)1, this.fadeButtonFloat);
+			GUI.color = new Color (1, 1, 1, this.fadeButtonFloat);
 			// Panels and buttons appear only after all dice rest and the user has released once;
 			// the three modes differ only in the % sign after the total.
 			if (this.allSleep && this.notouch) {
-				GUI.color = new Color ((float)1, (float)1, (float)1, this.fadeButtonFloat);
+				GUI.color = new Color (1, 1, 1, this.fadeButtonFloat);
 				this.ScrollDownFunct (0);
 				if (control.roleType == diceRollTypes.percent) {
 					GUI.skin = this.awesomeSkin;
@@ -260,36 +260,36 @@
 					this.diceIndex--;
 				}
 				GUI.skin = this.awesomeSkin;
-				GUI.skin.button.fontSize = (int)((float)110 * this.SS);
+				GUI.skin.button.fontSize = (int)(110 * this.SS);
 				if (control.isLiteVer) {
 					// The -90 rotation turns only the yellow menu button; the matching +90 about
 					// the same pivot restores the GUI matrix before the green reroll button is
 					// drawn.
-					GUIUtility.RotateAroundPivot ((float)- 90, new Vector2 ((float)Screen.width / 2 - 145 * this.SS, (float)Screen.height - 180 * this.SS + 100 * this.SS * this.scrollVar [1]));
-					GUI.Box (new Rect ((float)Screen.width / 2 - 210 * this.SS, (float)Screen.height - 245 * this.SS + 100 * this.SS * this.scrollVar [1], 130 * this.SS, 130 * this.SS), string.Empty, "yellowBtn");
+					GUIUtility.RotateAroundPivot (-90, new Vector2 ((float)Screen.width / 2 - 145 * this.SS, Screen.height - 180 * this.SS + 100 * this.SS * this.scrollVar [1]));
+					GUI.Box (new Rect ((float)Screen.width / 2 - 210 * this.SS, Screen.height - 245 * this.SS + 100 * this.SS * this.scrollVar [1], 130 * this.SS, 130 * this.SS), string.Empty, "yellowBtn");
 					// Menu button: state 1 makes Update raise the fade and then load level 0.
-					if (GUI.Button (new Rect ((float)Screen.width / 2 - 210 * this.SS, (float)Screen.height - 245 * this.SS + 100 * this.SS * this.scrollVar [1], 130 * this.SS, 130 * this.SS), "\uF148 ")) {
+					if (GUI.Button (new Rect ((float)Screen.width / 2 - 210 * this.SS, Screen.height - 245 * this.SS + 100 * this.SS * this.scrollVar [1], 130 * this.SS, 130 * this.SS), "\uF148 ")) {
 						this.selectMenuState = 1;
 						this.clickOut ();
 					}
-					GUIUtility.RotateAroundPivot ((float)90, new Vector2 ((float)Screen.width / 2 - 145 * this.SS, (float)Screen.height - 180 * this.SS + 100 * this.SS * this.scrollVar [1]));
-					GUI.Box (new Rect ((float)Screen.width / 2 - 65 * this.SS, (float)Screen.height - 245 * this.SS + 100 * this.SS * this.scrollVar [1], 130 * this.SS, 130 * this.SS), string.Empty, "greenBtn");
+					GUIUtility.RotateAroundPivot (90, new Vector2 ((float)Screen.width / 2 - 145 * this.SS, Screen.height - 180 * this.SS + 100 * this.SS * this.scrollVar [1]));
+					GUI.Box (new Rect ((float)Screen.width / 2 - 65 * this.SS, Screen.height - 245 * this.SS + 100 * this.SS * this.scrollVar [1], 130 * this.SS, 130 * this.SS), string.Empty, "greenBtn");
 					// Reroll button: state 2 makes Update reload the current level once the fade
 					// reaches 1.
-					if (GUI.Button (new Rect ((float)Screen.width / 2 - 65 * this.SS, (float)Screen.height - 245 * this.SS + 100 * this.SS * this.scrollVar [1], 130 * this.SS, 130 * this.SS), "\uF021 ")) {
+					if (GUI.Button (new Rect ((float)Screen.width / 2 - 65 * this.SS, Screen.height - 245 * this.SS + 100 * this.SS * this.scrollVar [1], 130 * this.SS, 130 * this.SS), "\uF021 ")) {
 						this.selectMenuState = 2;
 						this.clickIn ();
 					}
 				} else {
-					GUIUtility.RotateAroundPivot ((float)- 90, new Vector2 ((float)Screen.width / 2 - 145 * this.SS, (float)Screen.height - 80 * this.SS));
-					GUI.Box (new Rect ((float)Screen.width / 2 - 210 * this.SS, (float)Screen.height - 145 * this.SS, 130 * this.SS, 130 * this.SS), string.Empty, "yellowBtn");
-					if (GUI.Button (new Rect ((float)Screen.width / 2 - 210 * this.SS, (float)Screen.height - 145 * this.SS, 130 * this.SS, 130 * this.SS), "\uF148 ")) {
+					GUIUtility.RotateAroundPivot (-90, new Vector2 ((float)Screen.width / 2 - 145 * this.SS, Screen.height - 80 * this.SS));
+					GUI.Box (new Rect ((float)Screen.width / 2 - 210 * this.SS, Screen.height - 145 * this.SS, 130 * this.SS, 130 * this.SS), string.Empty, "yellowBtn");
+					if (GUI.Button (new Rect ((float)Screen.width / 2 - 210 * this.SS, Screen.height - 145 * this.SS, 130 * this.SS, 130 * this.SS), "\uF148 ")) {
 						this.selectMenuState = 1;
 						this.clickOut ();
 					}
-					GUIUtility.RotateAroundPivot ((float)90, new Vector2 ((float)Screen.width / 2 - 145 * this.SS, (float)Screen.height - 80 * this.SS));
-					GUI.Box (new Rect ((float)Screen.width / 2 - 65 * this.SS, (float)Screen.height - 145 * this.SS, 130 * this.SS, 130 * this.SS), string.Empty, "greenBtn");
-					if (GUI.Button (new Rect ((float)Screen.width / 2 - 65 * this.SS, (float)Screen.height - 145 * this.SS, 130 * this.SS, 130 * this.SS), "\uF021 ")) {
+					GUIUtility.RotateAroundPivot (90, new Vector2 ((float)Screen.width / 2 - 145 * this.SS, Screen.height - 80 * this.SS));
+					GUI.Box (new Rect ((float)Screen.width / 2 - 65 * this.SS, Screen.height - 145 * this.SS, 130 * this.SS, 130 * this.SS), string.Empty, "greenBtn");
+					if (GUI.Button (new Rect ((float)Screen.width / 2 - 65 * this.SS, Screen.height - 145 * this.SS, 130 * this.SS, 130 * this.SS), "\uF021 ")) {
 						this.selectMenuState = 2;
 						this.clickIn ();
 					}
@@ -298,8 +298,8 @@
 			// Drawn last so it covers everything: while fading in at start, or after a menu or
 			// reroll choice.
 			if (this.selectMenuState == 1 || this.selectMenuState == 2 || !this.isFade) {
-				GUI.color = new Color ((float)1, (float)1, (float)1, this.fade);
-				GUI.DrawTexture (new Rect ((float)0, (float)0, (float)Screen.width, (float)Screen.height), this.whitePix);
+				GUI.color = new Color (1, 1, 1, this.fade);
+				GUI.DrawTexture (new Rect (0, 0, Screen.width, Screen.height), this.whitePix);
 			}
 		}
 		public virtual void  Update ()
@@ -326,7 +326,7 @@
 			if (!this.allSleep) {
 				int dieIndex = 0;
 				GameObject[] diceArray = this.dice;
-				int diceCount = ((System.Array)diceArray).Length;
+				int diceCount = diceArray.Length;
 				while (dieIndex < diceCount) {
 					GameObject die = diceArray[dieIndex];
 					this.dieScript = ((DiceRoller)(die.GetComponent ("DiceRoller")));
@@ -358,9 +358,9 @@
 					}
 					// This check sits inside the loop, so it can pass several times in the frame
 					// the last die is read; doOnce keeps SortFaceValues to a single call.
-					if (this.dieSleep == ((System.Array)this.dice).Length) {
+					if (this.dieSleep == this.dice.Length) {
 						this.allSleep = true;
-						this.guiStyle.fontSize = (int)((float)30 * this.SS);
+						this.guiStyle.fontSize = (int)(30 * this.SS);
 						if (!this.doOnce) {
 							this.SortFaceValues ();
 							this.doOnce = true;
@@ -373,22 +373,22 @@
 							if (this.total == 0) {
 								this.total = 100;
 							}
-							this.guiStyle.fontSize = (int)((float)30 * this.SS);
+							this.guiStyle.fontSize = (int)(30 * this.SS);
 							// Text heights are measured at the final font size so OnGUI can size
 							// the results panel and slide it.
-							this.textHeight = (float)this.guiStyle.CalcHeight (new GUIContent (this.numString + "\nTotal: " + this.total + "%"), (float)400 * this.SS);
-							this.textScroll = (float)this.guiStyle.CalcHeight (new GUIContent (this.numString), (float)400 * this.SS);
+							this.textHeight = this.guiStyle.CalcHeight (new GUIContent (this.numString + "\nTotal: " + this.total + "%"), 400 * this.SS);
+							this.textScroll = this.guiStyle.CalcHeight (new GUIContent (this.numString), 400 * this.SS);
 						} else if (control.roleType == diceRollTypes.scatter) {
 							// In scatter mode the camera starts on the last entry of dice instead
 							// of the overview.
-							this.diceIndex = ((System.Array)this.dice).Length - 1;
-							this.guiStyle.fontSize = (int)((float)30 * this.SS);
-							this.textHeight = (float)this.guiStyle.CalcHeight (new GUIContent (this.numString + "\nTotal: " + this.total), (float)400 * this.SS);
-							this.textScroll = (float)this.guiStyle.CalcHeight (new GUIContent (this.numString), (float)400 * this.SS);
+							this.diceIndex = this.dice.Length - 1;
+							this.guiStyle.fontSize = (int)(30 * this.SS);
+							this.textHeight = this.guiStyle.CalcHeight (new GUIContent (this.numString + "\nTotal: " + this.total), 400 * this.SS);
+							this.textScroll = this.guiStyle.CalcHeight (new GUIContent (this.numString), 400 * this.SS);
 						} else {
-							this.guiStyle.fontSize = (int)((float)30 * this.SS);
-							this.textHeight = (float)this.guiStyle.CalcHeight (new GUIContent (this.numString + "\nTotal: " + this.total), (float)400 * this.SS);
-							this.textScroll = (float)this.guiStyle.CalcHeight (new GUIContent (this.numString), (float)400 * this.SS);
+							this.guiStyle.fontSize = (int)(30 * this.SS);
+							this.textHeight = this.guiStyle.CalcHeight (new GUIContent (this.numString + "\nTotal: " + this.total), 400 * this.SS);
+							this.textScroll = this.guiStyle.CalcHeight (new GUIContent (this.numString), 400 * this.SS);
 						}
 					}
 					dieIndex++;
@@ -398,18 +398,18 @@
 				// At -1 or dice.Length the camera eases back to its start position; below -1 wraps
 				// to the last die and above dice.Length wraps to 0. With 3 dice, next from 2 gives
 				// 3 (the overview), and next again gives 4, which becomes 0.
-				if (this.diceIndex >= ((System.Array)this.dice).Length || this.diceIndex <= - 1) {
+				if (this.diceIndex >= this.dice.Length || this.diceIndex <= - 1) {
 					this.transform.position = Vector3.Lerp (this.transform.position, this.cameraPos, 3 * Time.deltaTime);
 					if (this.diceIndex < - 1) {
-						this.diceIndex = ((System.Array)this.dice).Length - 1;
+						this.diceIndex = this.dice.Length - 1;
 					}
-					if (this.diceIndex > ((System.Array)this.dice).Length) {
+					if (this.diceIndex > this.dice.Length) {
 						this.diceIndex = 0;
 					}
 				} else {
 					// Subtracting (0,-3,0) puts the target 3 units above the chosen die; each
 					// frame closes a 3×deltaTime share of the gap.
-					this.transform.position = Vector3.Lerp (this.transform.position, this.dice[this.diceIndex].transform.position - new Vector3 ((float)0, (float) - 3, (float)0), 3 * Time.deltaTime);
+					this.transform.position = Vector3.Lerp (this.transform.position, this.dice[this.diceIndex].transform.position - new Vector3 (0, -3, 0), 3 * Time.deltaTime);
 				}
 			}
 			// With isFade set, a menu or reroll choice raises fade at fadeSpd per second, and the
@@ -421,7 +421,7 @@
 					}
 				}
 				if (this.selectMenuState == 0) {
-					if (!(this.overFade > (float)0.5)) {
+					if (!(this.overFade > 0.5f)) {
 						this.overFade += this.overFade * Time.deltaTime;
 					}
 				}
@@ -484,7 +484,7 @@
 				} else {
 					this.numString += this.sortedFaceValues[stringIndex];
 				}
-				if (this.FVNum > 0 && this.FVNum < ((System.Array)this.sortedFaceValues).Length) {
+				if (this.FVNum > 0 && this.FVNum < this.sortedFaceValues.Length) {
 					this.numString += ", ";
 				} else {
 					this.numString += "\n\n";
@@ -499,7 +499,7 @@
 		/// </summary>
 		public virtual void  UpDownBtn ()
 		{
-			GUI.skin.GetStyle ("whiteIcon").fontSize = (int)((float)40 * this.SS);
+			GUI.skin.GetStyle ("whiteIcon").fontSize = (int)(40 * this.SS);
 			GUI.Box (new Rect ((float)Screen.width / 2 + 150 * this.SS, this.textHeight - this.textScroll * this.scrollVar [0] - 45 * this.SS, 50 * this.SS, 50 * this.SS), string.Empty, "grayBtn");
 			if (this.isScrollMenu[0]) {
 				GUI.Box (new Rect ((float)Screen.width / 2 + 150 * this.SS, this.textHeight - this.textScroll * this.scrollVar [0] - 45 * this.SS, 50 * this.SS, 50 * this.SS), "\uF107 ", "whiteIcon");
@@ -566,21 +566,21 @@
 		{
 			this.audio.clip = this.click;
 			this.audio.volume = control.volume;
-			this.audio.pitch = (float)1.2;
+			this.audio.pitch = 1.2f;
 			this.audio.Play ();
 		}
 		public virtual void  clickIn ()
 		{
 			this.audio.clip = this.click;
 			this.audio.volume = control.volume;
-			this.audio.pitch = (float)1.2;
+			this.audio.pitch = 1.2f;
 			this.audio.Play ();
 		}
 		public virtual void  clickOut ()
 		{
 			this.audio.clip = this.click;
 			this.audio.volume = control.volume;
-			this.audio.pitch = (float)0.8;
+			this.audio.pitch = 0.8f;
 			this.audio.Play ();
 		}
 		public virtual void  Main ()

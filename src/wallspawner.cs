@@ -20,12 +20,12 @@ public class wallspawner : MonoBehaviour
 	}
 	public virtual void  Start ()
 	{
-		Vector3 CameraRight = Camera.main.ViewportToWorldPoint (new Vector3 ((float)1, (float)0.5, (float)this.height));
-		Vector3 CameraLeft = Camera.main.ViewportToWorldPoint (new Vector3 ((float)0, (float)0.5, (float)this.height));
-		Vector3 CameraUp = Camera.main.ViewportToWorldPoint (new Vector3 ((float)0.5, (float)1, (float)this.height));
-		Vector3 CameraDown = Camera.main.ViewportToWorldPoint (new Vector3 ((float)0.5, (float)0, (float)this.height));
-		Quaternion rot = Quaternion.Euler ((float)0, (float)0, (float)0);
-		Quaternion rotSideways = Quaternion.Euler ((float)0, (float)90, (float)0);
+		Vector3 CameraRight = Camera.main.ViewportToWorldPoint (new Vector3 (1, 0.5f, this.height));
+		Vector3 CameraLeft = Camera.main.ViewportToWorldPoint (new Vector3 (0, 0.5f, this.height));
+		Vector3 CameraUp = Camera.main.ViewportToWorldPoint (new Vector3 (0.5f, 1, this.height));
+		Vector3 CameraDown = Camera.main.ViewportToWorldPoint (new Vector3 (0.5f, 0, this.height));
+		Quaternion rot = Quaternion.Euler (0, 0, 0);
+		Quaternion rotSideways = Quaternion.Euler (0, 90, 0);
 		int wallIndex = 0;
 		while (wallIndex < 4) {
 			int side = wallIndex;
