@@ -94,9 +94,8 @@ public class menu : MonoBehaviour
 		selectMenuState = 0;
 		fade = 1;
 		isFade = false;
-		int num = -5;
 		Vector3 position = dieRenderCam.transform.position;
-		position.x = num;
+		position.x = -5;
 		dieRenderCam.transform.position = position;
 		// These lookups must come before colourChange, which goes through colourScript.
 		controlScript = (control)gameObject.GetComponentInChildren(typeof(control));
@@ -131,12 +130,11 @@ public class menu : MonoBehaviour
 		// aspect on any width.
 		GUI.DrawTexture(new Rect(Screen.width / 2 - Screen.height / 2, 0, Screen.height, Screen.height), background);
 		GUI.skin = awesomeSkin;
-		mainMenuStates num = curState;
-		if (num == mainMenuStates.menu)
+		if (curState == mainMenuStates.menu)
 			MainMenu();
-		else if (num == mainMenuStates.options)
+		else if (curState == mainMenuStates.options)
 			OptionsMenu();
-		else if (num == mainMenuStates.diceSelect)
+		else if (curState == mainMenuStates.diceSelect)
 			DiceSelectionMenu();
 		// Drawn after every menu, so this background acts as the fade curtain with alpha fade.
 		GUI.color = new Color(1, 1, 1, fade);
@@ -169,29 +167,25 @@ public class menu : MonoBehaviour
 			// branch below from 0 up to 360. This stops it spinning the long way round.
 			if (curSelection <= 2 && !(diceWheel.transform.eulerAngles.z <= 270))
 			{
-				float num = diceWheel.transform.eulerAngles.z - (diceWheel.transform.eulerAngles.z - 360 + actualRot) / 2 * rotSpd * Time.deltaTime;
 				Vector3 eulerAngles = diceWheel.transform.eulerAngles;
-				eulerAngles.z = num;
+				eulerAngles.z = diceWheel.transform.eulerAngles.z - (diceWheel.transform.eulerAngles.z - 360 + actualRot) / 2 * rotSpd * Time.deltaTime;
 				diceWheel.transform.eulerAngles = eulerAngles;
 				if (!(diceWheel.transform.eulerAngles.z < 360))
 				{
-					int num2 = 0;
 					Vector3 eulerAngles2 = diceWheel.transform.eulerAngles;
-					eulerAngles2.z = num2;
+					eulerAngles2.z = 0;
 					diceWheel.transform.eulerAngles = eulerAngles2;
 				}
 			}
 			else if (curSelection >= 4 && !(diceWheel.transform.eulerAngles.z > 90))
 			{
-				float num3 = diceWheel.transform.eulerAngles.z - (diceWheel.transform.eulerAngles.z - (actualRot - 360)) / 2 * rotSpd * Time.deltaTime;
 				Vector3 eulerAngles3 = diceWheel.transform.eulerAngles;
-				eulerAngles3.z = num3;
+				eulerAngles3.z = diceWheel.transform.eulerAngles.z - (diceWheel.transform.eulerAngles.z - (actualRot - 360)) / 2 * rotSpd * Time.deltaTime;
 				diceWheel.transform.eulerAngles = eulerAngles3;
 				if (!(diceWheel.transform.eulerAngles.z > 0))
 				{
-					int num4 = 360;
 					Vector3 eulerAngles4 = diceWheel.transform.eulerAngles;
-					eulerAngles4.z = num4;
+					eulerAngles4.z = 360;
 					diceWheel.transform.eulerAngles = eulerAngles4;
 				}
 			}
@@ -202,17 +196,15 @@ public class menu : MonoBehaviour
 				// the next arrow press. Until then, arrow presses are ignored.
 				if (!(diceWheelLerp >= 0.05f) && !(diceWheelLerp <= -0.05f))
 				{
-					float num5 = actualRot;
 					Vector3 eulerAngles5 = diceWheel.transform.eulerAngles;
-					eulerAngles5.z = num5;
+					eulerAngles5.z = actualRot;
 					diceWheel.transform.eulerAngles = eulerAngles5;
 					canSwitch = true;
 				}
 				else
 				{
-					float num6 = diceWheel.transform.eulerAngles.z - diceWheelLerp;
 					Vector3 eulerAngles6 = diceWheel.transform.eulerAngles;
-					eulerAngles6.z = num6;
+					eulerAngles6.z = diceWheel.transform.eulerAngles.z - diceWheelLerp;
 					diceWheel.transform.eulerAngles = eulerAngles6;
 					canSwitch = false;
 					// The arrows regain full brightness once the remaining step drops under 0.3
@@ -308,9 +300,8 @@ public class menu : MonoBehaviour
 						scrollVar[1] = 0;
 						scrollVar[2] = 0;
 						scrollVar[3] = 0;
-						int num7 = -5;
 						Vector3 position = dieRenderCam.transform.position;
-						position.x = num7;
+						position.x = -5;
 						dieRenderCam.transform.position = position;
 						break;
 					case 1:
@@ -324,9 +315,8 @@ public class menu : MonoBehaviour
 						isFade = false;
 						// The options screen moves the die camera to x = 10. Case 0 and Start use
 						// -5.
-						int num8 = 10;
 						Vector3 position2 = dieRenderCam.transform.position;
-						position2.x = num8;
+						position2.x = 10;
 						dieRenderCam.transform.position = position2;
 						break;
 					case 2:
@@ -813,10 +803,9 @@ public class menu : MonoBehaviour
 
 	public virtual void ProColourMenu()
 	{
-		bool flag = true;
 		if (!(scrollVar[5] >= 0.9f))
 		{
-			if (isBaseColSelection == flag)
+			if (isBaseColSelection)
 				GUI.Box(new Rect(Screen.width / 2 - 210 * SS, Screen.height / 2 - 60 * SS, 80 * SS, 80 * SS), string.Empty, "greenBtn");
 			else
 				GUI.Box(new Rect(Screen.width / 2 - 210 * SS, Screen.height / 2 - 60 * SS, 80 * SS, 80 * SS), string.Empty, "grayBtn");
@@ -1443,13 +1432,12 @@ public class menu : MonoBehaviour
 	/// </summary>
 	public virtual void GoFullPurchase(float x)
 	{
-		bool flag = true;
 		GUI.skin = awesomeSkin;
 		GUI.Box(new Rect(Screen.width / 2 - 126 * SS, Screen.height / 2 + 30 * SS - x, 242 * SS, 80 * SS), string.Empty, "greenBtn");
 		GUI.skin.GetStyle("whiteText").fontSize = (int)(30 * SS);
 		// While the purchase or restore panel is open, this is a label, so the purchase panel
 		// cannot be opened twice.
-		if (isScrollMenu[1] == flag || isScrollMenu[5] == flag)
+		if (isScrollMenu[1] || isScrollMenu[5])
 			GUI.Label(new Rect(Screen.width / 2 - 126 * SS, Screen.height / 2 + 30 * SS - x, 242 * SS, 80 * SS), "Buy Full Version", "whiteText");
 		else if (GUI.Button(new Rect(Screen.width / 2 - 126 * SS, Screen.height / 2 + 30 * SS - x, 242 * SS, 80 * SS), "Buy Full Version", "whiteText"))
 		{
@@ -1654,7 +1642,6 @@ public class menu : MonoBehaviour
 	{
 		CheckForSave();
 		nameArr = new string[saves];
-		saveArr = new string[7];
 		for (int i = 0; i < saves; i++)
 		{
 			saveArr = PlayerPrefs.GetString("save_" + i).Split(","[0]);
@@ -1668,7 +1655,6 @@ public class menu : MonoBehaviour
 	/// </summary>
 	public virtual void RecallSave(int i)
 	{
-		saveArr = new string[7];
 		saveArr = PlayerPrefs.GetString("save_" + i).Split(","[0]);
 		for (int j = 0; j < 6; j++)
 			diceAmount[j] = UnityBuiltins.parseInt(saveArr[saveArr.Length - 6 + j]);

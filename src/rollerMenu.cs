@@ -304,7 +304,6 @@
 		}
 		public virtual void  Update ()
 		{
-			bool targetSleepState = true;
 			// The current time is written to the static dRandTimer every frame.
 			rollerMenu.dRandTimer = Time.time;
 			// On PC a left-button release sets notouch; on touch devices it is the end of the
@@ -325,12 +324,10 @@
 			// from being counted again.
 			if (!this.allSleep) {
 				int dieIndex = 0;
-				GameObject[] diceArray = this.dice;
-				int diceCount = diceArray.Length;
-				while (dieIndex < diceCount) {
-					GameObject die = diceArray[dieIndex];
+				while (dieIndex < this.dice.Length) {
+					GameObject die = this.dice[dieIndex];
 					this.dieScript = ((DiceRoller)(die.GetComponent ("DiceRoller")));
-					if (!this.dieScript.readOnce && this.dieScript.sleeping == targetSleepState) {
+					if (!this.dieScript.readOnce && this.dieScript.sleeping) {
 						this.dieScript.readOnce = true;
 						this.dieSleep++;
 						// In scatter mode the scatter die only records its place in the read

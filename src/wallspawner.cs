@@ -28,14 +28,13 @@ public class wallspawner : MonoBehaviour
 		Quaternion rotSideways = Quaternion.Euler (0, 90, 0);
 		int wallIndex = 0;
 		while (wallIndex < 4) {
-			int side = wallIndex;
-			if (side == 0) {
+			if (wallIndex == 0) {
 				Object.Instantiate (this.wall, CameraRight, rot);
-			} else if (side == 1) {
+			} else if (wallIndex == 1) {
 				Object.Instantiate (this.wall, CameraLeft, rot);
-			} else if (side == 2) {
+			} else if (wallIndex == 2) {
 				Object.Instantiate (this.wall, CameraUp, rotSideways);
-			} else if (side == 3) {
+			} else if (wallIndex == 3) {
 				Object.Instantiate (this.wall, CameraDown, rotSideways);
 			}
 			wallIndex++;
