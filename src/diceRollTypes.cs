@@ -1,9 +1,7 @@
 /*
  * Lists the roll modes; rollerMenu branches on percent and scatter.
  */
-using Boo.Lang;
 using UnityEngine;
-using UnityScript.Lang;
 using System;
 
 [System.Serializable]

@@ -3,7 +3,6 @@
  */
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public enum mainMenuStates

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class menu : MonoBehaviour
@@ -1068,7 +1067,7 @@ public class menu : MonoBehaviour
 				CharAmount = 100;
 			saveName = GUI.TextArea(new Rect(Screen.width / 2 - 200 * SS, Screen.height / 2 - 140 * SS - (550 * SS - 550 * SS * scrollVar[0]), 420 * SS, 100 * SS), saveName, CharAmount);
 			// Newlines are stripped so the name stays on one line in the preset list.
-			saveName = saveName.Replace("\n"[0].ToString(), string.Empty);
+			saveName = saveName.Replace("\n", string.Empty);
 			GUI.skin.button.fontSize = (int)(110 * SS);
 			GUI.Box(new Rect(Screen.width / 2 - 210 * SS, Screen.height / 2 - 10 * SS - (550 * SS - 550 * SS * scrollVar[0]), 130 * SS, 130 * SS), string.Empty, "redBtn");
 			if (GUI.Button(new Rect(Screen.width / 2 - 210 * SS, Screen.height / 2 - 10 * SS - (550 * SS - 550 * SS * scrollVar[0]), 130 * SS, 130 * SS), "\uF00D "))
@@ -1644,7 +1643,7 @@ public class menu : MonoBehaviour
 		nameArr = new string[saves];
 		for (int i = 0; i < saves; i++)
 		{
-			saveArr = PlayerPrefs.GetString("save_" + i).Split(","[0]);
+			saveArr = PlayerPrefs.GetString("save_" + i).Split(',');
 			nameArr[i] = string.Join(",", saveArr, 0, saveArr.Length - 6);
 		}
 	}
@@ -1655,9 +1654,9 @@ public class menu : MonoBehaviour
 	/// </summary>
 	public virtual void RecallSave(int i)
 	{
-		saveArr = PlayerPrefs.GetString("save_" + i).Split(","[0]);
+		saveArr = PlayerPrefs.GetString("save_" + i).Split(',');
 		for (int j = 0; j < 6; j++)
-			diceAmount[j] = UnityBuiltins.parseInt(saveArr[saveArr.Length - 6 + j]);
+			diceAmount[j] = int.Parse(saveArr[saveArr.Length - 6 + j]);
 	}
 
 	/// <summary>

@@ -8,12 +8,8 @@
 	 * total's suffix.
 	 */
 	using System;
-	using Boo.Lang;
 	using UnityEngine;
-	using UnityScript.Lang;
-	using Random=UnityEngine.Random;
 	using Object=UnityEngine.Object;
-	using StringBuilder=System.Text.StringBuilder;
 	
 	
 	[System.Serializable]
@@ -449,17 +445,17 @@
 		public virtual void  SortFaceValues ()
 		{
 			int sortedIndex = 0;
-			while (sortedIndex < UnityScript.Lang.Extensions.get_length (this.sortedFaceValues)) {
+			while (sortedIndex < this.sortedFaceValues.Length) {
 				// -666 marks the slot as still empty for the check below.
 				this.sortedFaceValues[sortedIndex] = -666;
 				int valueIndex = 0;
-				while (valueIndex < UnityScript.Lang.Extensions.get_length (this.faceValues)) {
+				while (valueIndex < this.faceValues.Length) {
 					if (this.faceValues[valueIndex] == this.curFaceVal && !this.checkedFaceValues[valueIndex]) {
 						this.sortedFaceValues[sortedIndex] = this.faceValues[valueIndex];
 						this.checkedFaceValues[valueIndex] = true;
 						// Jumping valueIndex to the end stops the scan at the first match, so
 						// duplicates fill separate slots.
-						valueIndex = UnityScript.Lang.Extensions.get_length (this.faceValues);
+						valueIndex = this.faceValues.Length;
 					}
 					valueIndex++;
 				}
@@ -473,7 +469,7 @@
 			// adds "6, 3, 3" and two newlines after "Results:".
 			this.FVNum = 0;
 			int stringIndex = 0;
-			while (stringIndex < UnityScript.Lang.Extensions.get_length (this.sortedFaceValues)) {
+			while (stringIndex < this.sortedFaceValues.Length) {
 				this.FVNum++;
 				// A face value of 101 prints as an exclamation mark instead of a number.
 				if (this.sortedFaceValues[stringIndex] == 101) {
