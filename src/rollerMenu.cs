@@ -135,8 +135,8 @@
 		}
 		public virtual void  Start ()
 		{
-			this.colourScript = ((ChangeColour_Beh)(this.colourChange.GetComponentInChildren (typeof(ChangeColour_Beh))));
-			this.controlScript = ((control)(this.GetComponentInChildren (typeof(control))));
+			this.colourScript = (ChangeColour_Beh)this.colourChange.GetComponentInChildren (typeof(ChangeColour_Beh));
+			this.controlScript = (control)this.GetComponentInChildren (typeof(control));
 			this.SS = Screen.height / 800f;
 			this.cameraPos = this.transform.position;
 			// PlayerPrefs.GetInt gives 0 for a missing key, so a die kind with no saved count
@@ -322,7 +322,7 @@
 				int dieIndex = 0;
 				while (dieIndex < this.dice.Length) {
 					GameObject die = this.dice[dieIndex];
-					this.dieScript = ((DiceRoller)(die.GetComponent ("DiceRoller")));
+					this.dieScript = (DiceRoller)die.GetComponent ("DiceRoller");
 					if (!this.dieScript.readOnce && this.dieScript.sleeping) {
 						this.dieScript.readOnce = true;
 						this.dieSleep++;
