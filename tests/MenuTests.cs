@@ -1,7 +1,6 @@
 /*
- * The menu's other screens: M4 presets saved, M5 presets list, M7 scatter, M8 options, and the
- * public calls C1 (colours), C2 (settings) and C3 (the wheel's dice). Jobs marked full start
- * with the billing stand-in made paid, from the tests alone.
+ * The menu's other screens: presets saved, the presets list, scatter, options, and the public
+ * calls for colours, settings and the wheel's dice. Tests of the full version start with the billing stand-in made paid, from the tests alone.
  */
 using System.Linq;
 using UnityEngine;

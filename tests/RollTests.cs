@@ -1,6 +1,5 @@
 /*
- * The roll scene: R1 spawn, R2 throw, R3 results, R4 camera, R5 back and reroll, R6 touch, and
- * C4 the dice pushing each other. Dice are turned by hand where a test needs a given face up.
+ * The roll scene: spawn, throw, results, camera, back and reroll, touch, and the dice pushing each other. Dice are turned by hand where a test needs a given face up.
  */
 using System;
 using System.Linq;

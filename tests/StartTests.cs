@@ -1,5 +1,5 @@
 /*
- * The start and the main menu: M1 start, M2 info, M3 dice choice, M6 percent, M11 quit, M12 key K.
+ * The start and the main menu: start, info, dice choice, percent, quit and key K.
  */
 using System.IO;
 using System.Linq;

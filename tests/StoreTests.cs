@@ -1,6 +1,5 @@
 /*
- * The store: M9 buying the full version, M10 restoring, and C2's purchase rule with its
- * callbacks. The billing stand-in is made paid by Play.Paid, from the tests alone.
+ * The store: buying the full version, restoring, and the purchase rule with its callbacks. The billing stand-in is made paid by Play.Paid, from the tests alone.
  */
 using System;
 using System.Reflection;
