@@ -1151,8 +1151,7 @@ public class menu : MonoBehaviour
 	{
 		guiStyle.fontSize = (int)(50 * SS);
 		GUI.skin = awesomeSkin;
-		int i;
-		for (i = 0; i < saves; i++)
+		for (int i = 0; i < saves; i++)
 		{
 			// Rows pushed into the footer area are drawn as labels only, so they cannot be picked
 			// through the footer.
